@@ -1,0 +1,7 @@
+namespace AudienceNetwork
+{
+    /// <summary>
+    /// This mirrors FBInterstitialAdBridgeCallback but adds uniqueId to tell instances apart.
+    /// </summary>
+    internal delegate void FBInterstitialAdBridgeExternalCallback(int uniqueId);
+}

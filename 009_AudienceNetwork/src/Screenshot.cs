@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Attaching it adds no behaviour.
+/// </summary>
+public class Screenshot : MonoBehaviour
+{
+
+}

@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+using _GameEventCode = GameEventCode;
+
+//
+// Serializable socialProviderData data
+//
+[Serializable]
+public class SocialProviderData
+{
+    /// <summary>
+    /// These defaults describe the Facebook provider.
+    /// </summary>
+    public ZalnoviaSocial.ESocialProvider m_type = ZalnoviaSocial.ESocialProvider.k_eFacebook;
+    public string m_payloadType = "facebook";
+    public string m_prefsKey = "IsFBAssociated";
+}
