@@ -17,8 +17,8 @@ public class CameraFixWidth: MonoBehaviour
     private void Update ()
     {
         float screenRatio = (float)Screen.height / Screen.width;
-        // Width stays fixed: at 1080x1920 the ratio is 1.7778 over 0.5625, which keeps the
+        // Width stays fixed: at 1080x1920 the ratio 1.7778 times 0.5625 is 1, which keeps the
         // starting size; wider screens shrink it.
-        m_camera.orthographicSize = (m_cameraSize * screenRatio) / (m_defaultAspectRatio);
+        m_camera.orthographicSize = (m_cameraSize * screenRatio) * (m_defaultAspectRatio);
     }
 }

@@ -1,0 +1,150 @@
+// Stand-in for the Unity engine (not Unity): no audio device. A clip holds its samples; a playing
+// source reads them at its pitch as time passes, and a spectrum is the windowed FFT of what is
+// playing now.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum FFTWindow { Rectangular, Blackman }
+
+	public class AudioClip : Object
+	{
+		private float[] m_samples;
+		private int m_frequency;
+
+		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
+		{
+			return new AudioClip { name = name, m_samples = new float[lengthSamples], m_frequency = frequency };
+		}
+
+		public int frequency { get { return m_frequency; } }
+		public int samples { get { return m_samples.Length; } }
+
+		public bool SetData(float[] data, int offsetSamples)
+		{
+			Array.Copy(data, 0, m_samples, offsetSamples, Math.Min(data.Length, m_samples.Length - offsetSamples));
+			return true;
+		}
+
+		internal float Sample(long index)
+		{
+			return m_samples.Length == 0 ? 0f : m_samples[(int)(index % m_samples.Length)];
+		}
+	}
+
+	public class AudioSource : Behaviour
+	{
+		internal static List<AudioSource> s_playing = new List<AudioSource>();
+
+		public AudioClip clip;
+		public float pitch = 1f;
+		public float panStereo;
+		private float m_playStart;
+
+		public bool isPlaying { get { return s_playing.Contains(this) && this && enabled && gameObject.activeInHierarchy; } }
+
+		public void Play()
+		{
+			m_playStart = Time.time;
+			if (!s_playing.Contains(this))
+			{
+				s_playing.Add(this);
+			}
+		}
+
+		public void Stop()
+		{
+			s_playing.Remove(this);
+		}
+
+		public void GetSpectrumData(float[] samples, int channel, FFTWindow window)
+		{
+			AudioListener.Spectrum(samples, new List<AudioSource> { this }, window);
+		}
+
+		/// <summary>
+		/// The samples this source plays from now on, at its pitch.
+		/// </summary>
+		internal void Read(float[] buffer)
+		{
+			if (!isPlaying || clip == null || clip.samples == 0)
+			{
+				return;
+			}
+			double position = (Time.time - m_playStart) * clip.frequency * pitch;
+			for (int i = 0; i < buffer.Length; i++)
+			{
+				buffer[i] += clip.Sample((long)(position + i * pitch));
+			}
+		}
+	}
+
+	public class AudioListener : Behaviour
+	{
+		public static void GetSpectrumData(float[] samples, int channel, FFTWindow window)
+		{
+			Spectrum(samples, AudioSource.s_playing, window);
+		}
+
+		/// <summary>
+		/// Fills the bins with the magnitudes of the sources' mixed samples, zeros in silence.
+		/// </summary>
+		internal static void Spectrum(float[] bins, List<AudioSource> sources, FFTWindow window)
+		{
+			int n = bins.Length * 2;
+			float[] mix = new float[n];
+			foreach (AudioSource source in sources.ToArray())
+			{
+				source.Read(mix);
+			}
+			double[] re = new double[n];
+			double[] im = new double[n];
+			for (int i = 0; i < n; i++)
+			{
+				double w = window == FFTWindow.Blackman ? 0.42 - 0.5 * Math.Cos(2 * Math.PI * i / (n - 1)) + 0.08 * Math.Cos(4 * Math.PI * i / (n - 1)) : 1.0;
+				re[i] = mix[i] * w;
+			}
+			Fft(re, im);
+			for (int k = 0; k < bins.Length; k++)
+			{
+				bins[k] = (float)(Math.Sqrt(re[k] * re[k] + im[k] * im[k]) * 2 / n);
+			}
+		}
+
+		// Iterative radix-2 FFT, in place; the length is a power of two.
+		private static void Fft(double[] re, double[] im)
+		{
+			int n = re.Length;
+			for (int i = 1, j = 0; i < n; i++)
+			{
+				int bit = n >> 1;
+				for (; (j & bit) != 0; bit >>= 1)
+				{
+					j ^= bit;
+				}
+				j ^= bit;
+				if (i < j)
+				{
+					double t = re[i]; re[i] = re[j]; re[j] = t;
+					t = im[i]; im[i] = im[j]; im[j] = t;
+				}
+			}
+			for (int len = 2; len <= n; len <<= 1)
+			{
+				double angle = -2 * Math.PI / len;
+				for (int i = 0; i < n; i += len)
+				{
+					for (int k = 0; k < len / 2; k++)
+					{
+						double wr = Math.Cos(angle * k), wi = Math.Sin(angle * k);
+						int a = i + k, b = i + k + len / 2;
+						double xr = re[b] * wr - im[b] * wi, xi = re[b] * wi + im[b] * wr;
+						re[b] = re[a] - xr; im[b] = im[a] - xi;
+						re[a] += xr; im[a] += xi;
+					}
+				}
+			}
+		}
+	}
+}

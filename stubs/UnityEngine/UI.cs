@@ -1,0 +1,56 @@
+// Stand-in for the Unity engine (not Unity): the UI components the scripts set, and the camera.
+namespace UnityEngine
+{
+	public class Canvas : Behaviour { }
+
+	public class CanvasGroup : Component
+	{
+		public float alpha = 1f;
+	}
+
+	public class Camera : Behaviour
+	{
+		public float orthographicSize = 5f;
+		internal RenderTexture m_screen = new RenderTexture(Screen.width, Screen.height, 0);
+
+		/// <summary>
+		/// The frame this camera renders before its image effects run.
+		/// </summary>
+		internal RenderTexture Render()
+		{
+			RenderTexture frame = new RenderTexture(Screen.width, Screen.height, 0);
+			frame.m_image = name + " frame " + Time.frameCount;
+			return frame;
+		}
+	}
+}
+
+namespace UnityEngine.UI
+{
+	public class Text : Behaviour
+	{
+		public string text;
+	}
+
+	public class Image : Behaviour
+	{
+		public Color color = new Color(1f, 1f, 1f, 1f);
+		public Material material;
+	}
+
+	public class Slider : Behaviour
+	{
+		public float value;
+		public float maxValue = 1f;
+	}
+
+	public class Dropdown : Behaviour
+	{
+		public int value;
+	}
+
+	public class Button : Behaviour
+	{
+		public bool interactable = true;
+	}
+}
