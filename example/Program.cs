@@ -2,6 +2,7 @@
 // the engine's part: it loads the boot scene as the scene file would, runs frames, and loads the
 // crash-report SDK's integrations as that SDK does.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -37,5 +38,11 @@ public static class Program
 			Console.WriteLine("  {0} ({1}) {2}: {3}", integration.GetIntegrationName(), integration.GetIntegrationDisplayName(),
 				integration.GetIntegrationVersion(), string.Join(", ", integration.GetDependencies()));
 		}
+
+		// The offers SDK's session configuration, as the game hands it to the SDK.
+		RalviNex.SRSessionConfigurationBuilder session = new RalviNex.SRSessionConfigurationBuilder()
+			.withUILocale("en").withNewUserFlag(true).withTags(new[] { "racer", "vip" })
+			.withKeyValues(new Dictionary<string, string> { { "garage", "3" } });
+		Console.WriteLine("Offers session: " + session.serialise());
 	}
 }
