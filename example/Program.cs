@@ -44,5 +44,16 @@ public static class Program
 			.withUILocale("en").withNewUserFlag(true).withTags(new[] { "racer", "vip" })
 			.withKeyValues(new Dictionary<string, string> { { "garage", "3" } });
 		Console.WriteLine("Offers session: " + session.serialise());
+
+		// The game's root object, then its debug panel opened.
+		new GameObject("Game").AddComponent<Game>();
+		EngineHost.RunFrame();
+		DebugPanel.Instance.Visible = true;
+		EngineHost.RunFrame();
+		Console.WriteLine("Debug panel:");
+		foreach (string line in EngineHost.GuiLines)
+		{
+			Console.WriteLine("  " + line);
+		}
 	}
 }

@@ -15,7 +15,7 @@ public abstract class SceneTest : IDisposable
 		EngineHost.Reset();
 	}
 
-	public void Dispose()
+	public virtual void Dispose()
 	{
 		EngineHost.Reset();
 	}

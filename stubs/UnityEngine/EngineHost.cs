@@ -110,8 +110,9 @@ namespace UnityEngine
 			Camera camera = behaviour.GetComponent<Camera>();
 			if (camera != null && Find(behaviour.GetType(), "OnRenderImage") != null)
 			{
+				// The frame goes to the display unchanged unless the image effect writes it.
 				RenderTexture source = camera.Render();
-				Invoke(Find(behaviour.GetType(), "OnRenderImage"), behaviour, new object[] { source, camera.m_screen });
+				Invoke(Find(behaviour.GetType(), "OnRenderImage"), behaviour, new object[] { source, camera.screen });
 			}
 		}
 

@@ -11,7 +11,12 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 5f;
-		internal RenderTexture m_screen = new RenderTexture(Screen.width, Screen.height, 0);
+		private RenderTexture m_screen = new RenderTexture(Screen.width, Screen.height, 0);
+
+		/// <summary>
+		/// What this camera last put on the display.
+		/// </summary>
+		public RenderTexture screen { get { return m_screen; } }
 
 		/// <summary>
 		/// The frame this camera renders before its image effects run.

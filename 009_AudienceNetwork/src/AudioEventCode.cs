@@ -1,0 +1,5 @@
+public enum AudioEventCode
+{
+    Play_Music,
+    Stop_Music,
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A challenge whose track a screen loads.
+/// </summary>
+public class ChallengeData
+{
+}

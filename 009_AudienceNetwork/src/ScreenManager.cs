@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// Opens and closes the screens placed under its object, by name. Screens have no transition art,
+/// so they are in as soon as they open.
+/// </summary>
+public class ScreenManager : MonoBehaviour
+{
+    public ScreenBase OpenScreen(string screenName)
+    {
+        ScreenBase screen = FindScreen(screenName);
+        screen.gameObject.SetActive(true);
+        screen.OnWillTransitionIn();
+        EventRouter.Global.RouteEvent(UIEventCode.Screen_HasTransitionedIn, screen);
+        return screen;
+    }
+
+    public void CloseScreen(string screenName)
+    {
+        ScreenBase screen = FindScreen(screenName);
+        screen.gameObject.SetActive(false);
+        screen.OnHasTransitionedOut();
+    }
+
+    private ScreenBase FindScreen(string screenName)
+    {
+        for (int i = 0; i < transform.childCount; i++)
+        {
+            ScreenBase screen = transform.GetChild(i).GetComponent<ScreenBase>();
+            if (screen != null && screen.name == screenName)
+            {
+                return screen;
+            }
+        }
+        throw new System.ArgumentException("No screen named " + screenName);
+    }
+}

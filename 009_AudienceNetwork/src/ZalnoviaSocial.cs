@@ -1,0 +1,7 @@
+public class ZalnoviaSocial
+{
+    public enum ESocialProvider
+    {
+        k_eFacebook,
+    }
+}
