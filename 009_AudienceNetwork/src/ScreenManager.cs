@@ -6,6 +6,10 @@ using UnityEngine;
 /// </summary>
 public class ScreenManager : MonoBehaviour
 {
+    private ScreenMaterials m_screenMaterials = new ScreenMaterials();
+
+    public ScreenMaterials ScreenMaterials { get { return m_screenMaterials; } }
+
     public ScreenBase OpenScreen(string screenName)
     {
         ScreenBase screen = FindScreen(screenName);
