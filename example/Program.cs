@@ -45,7 +45,8 @@ public static class Program
 			.withKeyValues(new Dictionary<string, string> { { "garage", "3" } });
 		Console.WriteLine("Offers session: " + session.serialise());
 
-		// The game's root object, then its debug panel opened.
+		// The game's root object: it logs in to the server and receives the player's data. Then
+		// its debug panel is opened.
 		new GameObject("Game").AddComponent<Game>();
 		EngineHost.RunFrame();
 		DebugPanel.Instance.Visible = true;
@@ -54,6 +55,33 @@ public static class Program
 		foreach (string line in EngineHost.GuiLines)
 		{
 			Console.WriteLine("  " + line);
+		}
+
+		// One daily gift claimed; the server answers on a later frame.
+		EventRouter.Global.Subscribe(delegate(Enum evt, object claim)
+		{
+			LadderPrize reward = (LadderPrize)((Dictionary<string, object>)claim)["reward"];
+			Console.WriteLine("Daily gift claimed: {0} {1}", reward.Type, reward.GetPrizeValueAsString());
+		}, GameEventCode.DailyReward_ClaimFinished);
+		EventRouter.Global.RouteEvent(GameEventCode.DailyReward_Claim);
+		EngineHost.RunFrames(2);
+		Console.WriteLine("Daily Reward section after the claim:");
+		PrintSection("Daily Reward");
+	}
+
+	private static void PrintSection(string name)
+	{
+		bool inSection = false;
+		foreach (string line in EngineHost.GuiLines)
+		{
+			if (line.StartsWith("== "))
+			{
+				inSection = line == "== " + name + " ==";
+			}
+			if (inSection)
+			{
+				Console.WriteLine("  " + line);
+			}
 		}
 	}
 }

@@ -1,18 +1,20 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from an empty scene, as a scene load does.
+/// Each test starts the game afresh: an empty scene and a new global event router.
 /// </summary>
 public abstract class SceneTest : IDisposable
 {
 	protected SceneTest()
 	{
 		EngineHost.Reset();
+		typeof(EventRouter).GetField("s_global", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new EventRouter());
 	}
 
 	public virtual void Dispose()

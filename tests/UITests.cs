@@ -7,20 +7,13 @@ using Xunit;
 public class UITests : SceneTest
 {
 	private readonly List<string> m_routed = new List<string>();
-	private readonly List<RouterSubscription> m_subscriptions = new List<RouterSubscription>();
 
 	private void Record(params object[] keys)
 	{
 		foreach (object key in keys)
 		{
-			m_subscriptions.Add(EventRouter.Global.Subscribe((evt, parameter) => m_routed.Add(key + (parameter == null ? "" : ":" + parameter)), key));
+			EventRouter.Global.Subscribe((evt, parameter) => m_routed.Add(key + (parameter == null ? "" : ":" + parameter)), key);
 		}
-	}
-
-	public override void Dispose()
-	{
-		m_subscriptions.ForEach(s => s.Dispose());
-		base.Dispose();
 	}
 
 	[Fact]
@@ -28,7 +21,7 @@ public class UITests : SceneTest
 	{
 		EventBuffer buffer = new GameObject("Events").AddComponent<EventBuffer>();
 		Record(UIEventCode.Track_Load, "ladder", UIEventCode.Track_Loaded);
-		m_subscriptions.Add(EventRouter.Global.Subscribe(() => buffer.BufferEvent(UIEventCode.Track_Loaded, null), UIEventCode.Track_Load));
+		RouterSubscription reaction = EventRouter.Global.Subscribe(() => buffer.BufferEvent(UIEventCode.Track_Loaded, null), UIEventCode.Track_Load);
 		buffer.BufferEvent(UIEventCode.Track_Load, 7);
 		buffer.BufferEvent("ladder", "open");
 		Assert.Empty(m_routed);
@@ -38,7 +31,7 @@ public class UITests : SceneTest
 		Assert.Equal(new[] { "Track_Load:7", "ladder:open", "Track_Loaded" }, m_routed);
 		buffer.routeOnLateUpdate = false;
 		buffer.BufferEvent("ladder", null);
-		m_subscriptions[0].Dispose();
+		reaction.Dispose();
 		buffer.routeOnUpdate = true;
 		EngineHost.RunFrame();
 		Assert.Equal("ladder", m_routed.Last());
@@ -124,7 +117,7 @@ public class UITests : SceneTest
 		TrackCamera camera = new GameObject("TrackCamera").AddComponent<TrackCamera>();
 		ChallengeData challenge = new ChallengeData();
 		object loaded = null;
-		m_subscriptions.Add(EventRouter.Global.Subscribe((evt, parameter) => loaded = parameter, UIEventCode.Track_Load));
+		EventRouter.Global.Subscribe((evt, parameter) => loaded = parameter, UIEventCode.Track_Load);
 		Record(UIEventCode.Track_Unload, UIEventCode.BackgroundVFX_Play, UIEventCode.BackgroundVFX_Stop);
 
 		Game.ScreenManager.OpenScreen("LadderScreen");

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -6,7 +7,19 @@ using UnityEngine;
 /// </summary>
 public class Game : MonoBehaviour
 {
+    /// <summary>
+    /// What a request to the server was made for, for the server's analytics.
+    /// </summary>
+    public enum RequestAnalyticsContext
+    {
+        DailyReward,
+        RewardedAd,
+    }
+
     private static Game s_instance;
+    private static Dictionary<string, object> s_requestContext;
+
+    private IZalnoviaBackend m_backend;
 
     private ScreenManager m_screenManager;
     private AsyncLoadDelegate m_asyncLoadDelegate = new AsyncLoadDelegate();
@@ -30,5 +43,51 @@ public class Game : MonoBehaviour
         gameObject.AddComponent<DebugPanel>();
         gameObject.AddComponent<DebugMemoryInfo>();
         gameObject.AddComponent<DebugAppium>();
+        gameObject.AddComponent<DailyRewardManager>();
+
+        m_backend = gameObject.AddComponent<ZalnoviaBackend>();
+        m_backend.ServerLogInSuccess += OnServerLogInSuccess;
+        m_backend.LogInWithDeviceId();
+    }
+
+    /// <summary>
+    /// Kept until the next request, which carries it to the server.
+    /// </summary>
+    public static void SetRequestContext(RequestAnalyticsContext context, string category, string label)
+    {
+        s_requestContext = new Dictionary<string, object>();
+        s_requestContext["context"] = context.ToString();
+        s_requestContext["category"] = category;
+        s_requestContext["label"] = label;
+    }
+
+    /// <summary>
+    /// Calls a server function; false, with no callback to come, when not logged in. There is no
+    /// network screen here to show or keep hidden, so silent changes nothing.
+    /// </summary>
+    public bool NetworkRequest(string function, IDictionary<string, object> data, Action<IDictionary<string, object>> onSuccess, Action<int, string> onFailure, bool silent = false)
+    {
+        if (!m_backend.IsLoggedIn)
+        {
+            return false;
+        }
+        if (s_requestContext != null)
+        {
+            data["requestContext"] = s_requestContext;
+            s_requestContext = null;
+        }
+        m_backend.Execute(function, data, onSuccess, onFailure);
+        return true;
+    }
+
+    private void OnServerLogInSuccess(bool isNewPlayer)
+    {
+        m_backend.GetPlayerData(OnPlayerDataReceived);
+    }
+
+    private void OnPlayerDataReceived(IDictionary<string, object> playerData)
+    {
+        EventRouter.Global.RouteEvent(GameEventCode.Network_ReceivedDailyRewardConfig, playerData["dailyRewardConfig"]);
+        EventRouter.Global.RouteEvent(GameEventCode.Network_ReceivedDailyRewardPlayerData, playerData["dailyGift"]);
     }
 }
