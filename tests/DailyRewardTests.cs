@@ -32,7 +32,7 @@ public class DailyRewardTests : SceneTest
 	private DailyRewardManager StartGame(string nextDate = "", int claimed = 0, string nextGift = "{\"type\": 1, \"value\": 100}")
 	{
 		m_document = Path.GetTempFileName();
-		File.WriteAllText(m_document, "{\"dailyRewardConfig\": " + kConfig + ", \"cards\": [], \"dailyGift\": {\"dateNextConsecutiveGiftAvailable\": \"" + nextDate +
+		File.WriteAllText(m_document, "{\"dailyRewardConfig\": " + kConfig + ", \"cards\": [], \"tutorialStories\": {}, \"rewardedAd\": {}, \"dailyGift\": {\"dateNextConsecutiveGiftAvailable\": \"" + nextDate +
 			"\", \"totalGiftsClaimed\": " + claimed + ", \"nextGift\": " + nextGift + "}}");
 		Environment.SetEnvironmentVariable(ZalnoviaBackend.kPlayerDocumentSetting, m_document);
 		Game game = new GameObject("Game").AddComponent<Game>();

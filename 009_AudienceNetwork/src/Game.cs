@@ -24,11 +24,19 @@ public class Game : MonoBehaviour
     private ScreenManager m_screenManager;
     private AsyncLoadDelegate m_asyncLoadDelegate = new AsyncLoadDelegate();
     private CardList m_cardList;
+    private CardUpgradeLibrary m_cardUpgradeLibrary;
+    private AdsManager m_adsManager = new AdsManager();
+    private TutorialManager m_tutorialManager = new TutorialManager();
+    private Player m_player = new Player();
 
     public static Game Get { get { return s_instance; } }
     public static ScreenManager ScreenManager { get { return s_instance.m_screenManager; } }
     public static AsyncLoadDelegate AsyncLoadDelegate { get { return s_instance.m_asyncLoadDelegate; } }
     public static CardList CardList { get { return s_instance.m_cardList; } }
+    public static CardUpgradeLibrary CardUpgradeLibrary { get { return s_instance.m_cardUpgradeLibrary; } }
+    public static AdsManager AdsManager { get { return s_instance.m_adsManager; } }
+    public static TutorialManager TutorialManager { get { return s_instance.m_tutorialManager; } }
+    public static Player Player { get { return s_instance.m_player; } }
 
     /// <summary>
     /// The game server's clock, in UTC.
@@ -39,11 +47,13 @@ public class Game : MonoBehaviour
     {
         s_instance = this;
         m_cardList = GoogleSheetImporter.Load<CardList>();
+        m_cardUpgradeLibrary = GoogleSheetImporter.Load<CardUpgradeLibrary>();
         m_screenManager = gameObject.AddComponent<ScreenManager>();
         gameObject.AddComponent<DebugPanel>();
         gameObject.AddComponent<DebugMemoryInfo>();
         gameObject.AddComponent<DebugAppium>();
         gameObject.AddComponent<DailyRewardManager>();
+        gameObject.AddComponent<RewardedAdManager>();
 
         m_backend = gameObject.AddComponent<ZalnoviaBackend>();
         m_backend.ServerLogInSuccess += OnServerLogInSuccess;
@@ -87,6 +97,9 @@ public class Game : MonoBehaviour
 
     private void OnPlayerDataReceived(IDictionary<string, object> playerData)
     {
+        m_player.PlayerDeck.OnNetworkRefresh((List<object>)playerData["cards"]);
+        m_tutorialManager.OnNetworkRefresh((Dictionary<string, object>)playerData["tutorialStories"]);
+        EventRouter.Global.RouteEvent(GameEventCode.Network_ReceivedRewardedAdConfig, playerData["rewardedAd"]);
         EventRouter.Global.RouteEvent(GameEventCode.Network_ReceivedDailyRewardConfig, playerData["dailyRewardConfig"]);
         EventRouter.Global.RouteEvent(GameEventCode.Network_ReceivedDailyRewardPlayerData, playerData["dailyGift"]);
     }

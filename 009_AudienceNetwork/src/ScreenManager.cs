@@ -19,6 +19,14 @@ public class ScreenManager : MonoBehaviour
         return screen;
     }
 
+    /// <summary>
+    /// Opens the screen as a popup showing the content it is given.
+    /// </summary>
+    public void OpenPopup(string screenName, object content)
+    {
+        OpenScreen(screenName).OnRefreshContent(content);
+    }
+
     public void CloseScreen(string screenName)
     {
         ScreenBase screen = FindScreen(screenName);
@@ -26,6 +34,9 @@ public class ScreenManager : MonoBehaviour
         screen.OnHasTransitionedOut();
     }
 
+    /// <summary>
+    /// A screen the scene does not hold is made blank, since the screens' art is not here.
+    /// </summary>
     private ScreenBase FindScreen(string screenName)
     {
         for (int i = 0; i < transform.childCount; i++)
@@ -36,6 +47,9 @@ public class ScreenManager : MonoBehaviour
                 return screen;
             }
         }
-        throw new System.ArgumentException("No screen named " + screenName);
+        GameObject blank = new GameObject(screenName);
+        blank.SetActive(false);
+        blank.transform.parent = transform;
+        return blank.AddComponent<ScreenBase>();
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for the maker's backend and game server (not that service): it logs in by device id at
 // once, keeps the player's document in memory, read from a JSON file (the setting
 // ZALNOVIA_PLAYER_DOCUMENT names it; unset, the default player.json beside the game), and answers
-// the server functions the game calls on a later frame, as a real server would. Sign-in through
+// the server functions the game calls on a later frame, as a real server would, with the game's own
+// card upgrade rules. Sign-in through
 // other services is not available here.
 using System;
 using System.Collections.Generic;
@@ -197,11 +198,50 @@ public class ZalnoviaBackend : MonoBehaviour, IZalnoviaBackend
 			case "debug/api/user/unlockdailygift":
 				gift["dateNextConsecutiveGiftAvailable"] = IsoDate(DateTime.UtcNow);
 				break;
+			case "api/game/rewardedAd":
+				WatchRewardedAd((string)data["cardRecordId"], (string)data["part"], response);
+				return response;
 			default:
 				throw new ServerError(404, "No such function: " + function);
 		}
 		response["dailyGift"] = gift;
 		return response;
+	}
+
+	/// <summary>
+	/// The reward for a watched ad: the card's part upgraded one step, and the watch counted in
+	/// the player's ad record (a new cap period when the last one is over).
+	/// </summary>
+	private void WatchRewardedAd(string cardRecordId, string part, Dictionary<string, object> response)
+	{
+		Dictionary<string, object> card = ((List<object>)m_document["cards"]).Find(c => (string)((Dictionary<string, object>)c)["cardRecordId"] == cardRecordId) as Dictionary<string, object>;
+		CardUpgradeData.Type type;
+		CardRecord.UpgradeData next = null;
+		if (card != null && Enum.TryParse(part, true, out type))
+		{
+			next = CardRecord.UpgradeData.GetNextUpgradeData(new CardRecord(card).GetUpgradeData(type), null);
+		}
+		if (next == null)
+		{
+			response["error"] = "No " + part + " upgrade for card " + cardRecordId;
+			return;
+		}
+		card[part + "Major"] = (long)next.Major;
+		card[part + "Minor"] = (long)next.Minor;
+
+		Dictionary<string, object> ad = (Dictionary<string, object>)m_document["rewardedAd"];
+		RewardedAdConfig config = new RewardedAdConfig(ad);
+		DateTime now = DateTime.UtcNow;
+		bool newCapPeriod = config.NumAdsWatchedThisCapPeriod == 0 || now > config.TimeFirstAdWatchedInCapPeriod.AddSeconds(config.CapPeriodSeconds)
+			|| (config.ResetCapAtMidnight && config.TimeFirstAdWatchedInCapPeriod.Date != now.Date);
+		ad["numAdsWatchedThisCapPeriod"] = newCapPeriod ? 1L : config.NumAdsWatchedThisCapPeriod + 1L;
+		if (newCapPeriod)
+		{
+			ad["timeFirstAdWatchedInCapPeriod"] = IsoDate(now);
+		}
+		ad["timeLastAdWatched"] = IsoDate(now);
+		response["rewardedAd"] = ad;
+		response["upgradedCard"] = card;
 	}
 
 	/// <summary>
@@ -248,6 +288,7 @@ public class ZalnoviaBackend : MonoBehaviour, IZalnoviaBackend
 			card[part + "Minor"] = 0L;
 		}
 		card["state"] = 1L;
+		card["racesTilService"] = 8L;
 		card["dateStateChanged"] = IsoDate(DateTime.UtcNow);
 		return card;
 	}

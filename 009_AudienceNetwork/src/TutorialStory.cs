@@ -1,0 +1,5 @@
+public enum TutorialStory
+{
+    SecondMatch,
+    FirstUpgradeCard,
+}
