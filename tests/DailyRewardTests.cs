@@ -166,10 +166,9 @@ public class DailyRewardTests : SceneTest
 		Text prizeType = prizeObject.AddComponent<Text>(), prizeValue = Child(prizeObject, "Value").AddComponent<Text>();
 		EngineHost.SetField(prizeView, "m_typeLabel", prizeType);
 		EngineHost.SetField(prizeView, "m_valueLabel", prizeValue);
-		object[] fields = { "m_background", background.gameObject, "m_rewardPrize", prizeView, "m_mysteryGiftRoot", mystery, "m_label", label, "m_today", today, "m_claimedRoot", claimed };
-		for (int i = 0; i < fields.Length; i += 2)
+		foreach (var field in new (string, object)[] { ("m_background", background.gameObject), ("m_rewardPrize", prizeView), ("m_mysteryGiftRoot", mystery), ("m_label", label), ("m_today", today), ("m_claimedRoot", claimed) })
 		{
-			EngineHost.SetField(entry, (string)fields[i], fields[i + 1]);
+			EngineHost.SetField(entry, field.Item1, field.Item2);
 		}
 		go.SetActive(true);
 		Assert.Equal("Today", todayText.text);

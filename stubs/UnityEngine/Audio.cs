@@ -80,6 +80,15 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// An echo on the sound of its object; with no audio device it only keeps its settings.
+	/// </summary>
+	public class AudioEchoFilter : Behaviour
+	{
+		public float delay = 500f;
+		public float wetMix = 1f;
+	}
+
 	public class AudioListener : Behaviour
 	{
 		public static void GetSpectrumData(float[] samples, int channel, FFTWindow window)

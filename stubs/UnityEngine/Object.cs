@@ -99,6 +99,26 @@ namespace UnityEngine
 		{
 			return m_gameObject.GetComponent<T>();
 		}
+
+		/// <summary>
+		/// The components of this object and of every object below it.
+		/// </summary>
+		public T[] GetComponentsInChildren<T>() where T : class
+		{
+			List<T> found = new List<T>();
+			foreach (Component component in m_gameObject.m_components)
+			{
+				if (component is T)
+				{
+					found.Add(component as T);
+				}
+			}
+			foreach (Transform child in transform.m_children)
+			{
+				found.AddRange(child.GetComponentsInChildren<T>());
+			}
+			return found.ToArray();
+		}
 	}
 
 	public class Behaviour : Component
