@@ -21,7 +21,6 @@ namespace UnityEngine
 
 		public void SetInt(string property, int value) { m_values[property] = value; }
 		public void SetFloat(string property, float value) { m_values[property] = value; }
-		public float GetFloat(string property) { float value; m_values.TryGetValue(property, out value); return value; }
 		public void SetPass(int pass) { }
 	}
 
@@ -84,13 +83,12 @@ namespace UnityEngine
 		public static List<Vector3> Vertices { get { return s_vertices; } }
 
 		private static Matrix4x4 s_matrix = Matrix4x4.identity;
-		private static Color s_color;
 
 		public static void PushMatrix() { }
 		public static void PopMatrix() { s_matrix = Matrix4x4.identity; }
 		public static void MultMatrix(Matrix4x4 m) { s_matrix = m; }
 		public static void Begin(int mode) { s_vertices.Clear(); }
-		public static void Color(Color c) { s_color = c; }
+		public static void Color(Color c) { }
 		public static void Vertex3(float x, float y, float z) { s_vertices.Add(s_matrix.MultiplyPoint(new Vector3(x, y, z))); }
 		public static void End() { }
 	}
