@@ -179,8 +179,6 @@ namespace UnityEngine
 		private bool m_activeSelf = true;
 		private Transform m_transform;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
