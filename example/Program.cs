@@ -46,11 +46,11 @@ public static class Program
 		Console.WriteLine("Offers session: " + session.serialise());
 
 		// The game's root object: it logs in to the server and receives the player's data. Then
-		// its debug panel is opened.
+		// its debug panel is opened with its Debug button, and shows from the next frame.
 		new GameObject("Game").AddComponent<Game>();
 		EngineHost.RunFrame();
-		DebugPanel.Instance.Visible = true;
-		EngineHost.RunFrame();
+		EngineHost.Click("Debug");
+		EngineHost.RunFrames(2);
 		Console.WriteLine("Debug panel:");
 		foreach (string line in EngineHost.GuiLines)
 		{

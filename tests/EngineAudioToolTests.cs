@@ -97,10 +97,13 @@ public class EngineAudioToolTests : SceneTest
 		Image[] glows = { Add<Image>("On"), Add<Image>("Off"), Add<Image>("Amb") };
 		UIEnginePitchTool tool = Load<UIEnginePitchTool>("PitchTool", "m_audio1", audio1, "m_audio2", audio2, "m_onClips", on, "m_offClips", off, "m_ambClips", new AudioClip[0], "m_pitchText", pitchText,
 			"m_clipText", clipText, "m_clipName1", name1, "m_clipName2", name2, "m_pitchSlider", pitchSlider, "m_clipSlider", clipSlider, "m_selectionGlows", glows);
+		pitchSlider.onValueChanged.AddListener(tool.OnPitchChanged);
 		EngineHost.RunFrame();
 		Assert.Equal("on0 on1 Clip: 1", name1.text + " " + name2.text + " " + clipText.text);
 		Assert.Equal(3f, clipSlider.maxValue);
 		Assert.Equal(0.64f, pitchSlider.value);
+		Assert.Equal("Pitch: 0.64", pitchText.text);
+		Assert.Equal(0.64f, audio2.pitch);
 		Assert.True(audio1.isPlaying && audio2.isPlaying && glows[0].enabled && !glows[1].enabled);
 
 		tool.OnSetClipIndex(2.4f);
@@ -150,8 +153,18 @@ public class EngineAudioToolTests : SceneTest
 
 		tool.OnRPMChanged(0.5f);
 		Assert.Equal("RPM: 0.50", rpmText.text);
+		// A group switched off misses the engine speed until the nudge after it is back on.
+		DampedAudioSource second = Source(engine, 1, 0);
+		second.MinPitch = 0.2f;
+		second.MaxPitch = 1.2f;
+		engine.transform.GetChild(1).gameObject.SetActive(false);
+		engine.Rpm = 0.5f;
+		engine.transform.GetChild(1).gameObject.SetActive(true);
+		Assert.Equal(0f, second.Rpm);
 		tool.OnAudioToggled();
-		Assert.Equal(0.001f, Source(engine, 1, 0).Rpm);
+		Assert.Equal(0.501f, second.Rpm, 5);
+		EngineHost.RunFrames(60);
+		Assert.Equal(0.701f, second.GetComponent<AudioSource>().pitch, 3);
 
 		PlayerPrefs.SetInt("TestEngineMenu", 1);
 		SceneManager.LoadScene("EngineAudioTest");
@@ -167,9 +180,12 @@ public class EngineAudioToolTests : SceneTest
 		Slider delay = Add<Slider>("Delay"), wet = Add<Slider>("Wet");
 		Text delayText = Add<Text>("DelayText"), wetText = Add<Text>("WetText");
 		UIEngineReverbTool tool = Load<UIEngineReverbTool>("Reverb", "m_delaySlider", delay, "m_wetSlider", wet, "m_delayText", delayText, "m_wetText", wetText);
+		delay.onValueChanged.AddListener(tool.OnSetDelay);
+		wet.onValueChanged.AddListener(tool.OnSetWet);
 		EngineHost.RunFrame();
 		Assert.Equal(3f, delay.value);
 		Assert.Equal(0.4f, wet.value);
+		Assert.Equal("Delay: 3.00 Wet: 0.40", delayText.text + " " + wetText.text);
 
 		tool.OnSetDelay(1.5f);
 		tool.OnSetWet(0.25f);

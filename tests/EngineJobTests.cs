@@ -208,33 +208,55 @@ public class EngineJobTests : SceneTest
 		return filter;
 	}
 
+	private static AudioClip Tone(int frequency, double hertz)
+	{
+		AudioClip clip = AudioClip.Create("tone", frequency, 1, frequency, false);
+		float[] tone = new float[frequency];
+		for (int i = 0; i < tone.Length; i++)
+		{
+			tone[i] = (float)System.Math.Sin(2 * System.Math.PI * hertz * i / frequency);
+		}
+		clip.SetData(tone, 0);
+		return clip;
+	}
+
+	// The bin whose line starts highest among the 4095 lines of the spectrum drawn from vertex start.
+	private static int PeakBin(List<Vector3> lines, int start)
+	{
+		int peak = 0;
+		for (int x = 1; x < 4095; x++)
+		{
+			peak = lines[start + 2 * x].y > lines[start + 2 * peak].y ? x : peak;
+		}
+		return peak;
+	}
+
 	[Fact]
 	public void AudioClipSpectrumDrawsTheDampedSpectrumOfThePlayingClip()
 	{
-		AudioClip clip = AudioClip.Create("tone", 44100, 1, 44100, false);
-		float[] tone = new float[44100];
-		for (int i = 0; i < tone.Length; i++)
-		{
-			// 2756.25 Hz: bin 512 of 4096 over 22050 Hz.
-			tone[i] = (float)System.Math.Sin(2 * System.Math.PI * 2756.25 * i / 44100);
-		}
-		clip.SetData(tone, 0);
+		// Bins are 44100 / 8192 Hz wide: 2153.32 Hz is bin 400 and 2756.25 Hz bin 512.
 		GameObject go = new GameObject("Spectrum");
 		go.transform.position = new Vector3(0, 0, 5);
 		go.AddComponent<AudioSource>();
 		AudioClipSpectrum spectrum = go.AddComponent<AudioClipSpectrum>();
 		EngineHost.SetField(spectrum, "m_scale", new Vector2(4096, 100));
-		spectrum.AudioClip = clip;
+		spectrum.AudioClip = Tone(22050, 2153.3203125);
+		AudioSource right = new GameObject("Right").AddComponent<AudioSource>();
+		right.clip = Tone(44100, 2756.25);
+		right.panStereo = 1f;
+		right.Play();
+		new GameObject("Listener").AddComponent<AudioClipSpectrum>();
 
 		EngineHost.RunFrame();
-		List<Vector3> lines = GL.Vertices;
-		Assert.Equal(2 * 4095, lines.Count);
-		float firstFrame = lines[2 * 512].y;
+		Assert.Equal(2 * 2 * 4095, GL.Vertices.Count);
+		float firstFrame = GL.Vertices[2 * 400].y;
 		EngineHost.RunFrames(10);
 
-		Assert.Equal(512f, GL.Vertices[2 * 512].x, 3);
+		Assert.Equal(400, PeakBin(GL.Vertices, 0));
+		Assert.Equal(400f, GL.Vertices[2 * 400].x, 3);
 		Assert.Equal(5f, GL.Vertices[0].z);
-		Assert.True(GL.Vertices[2 * 512].y > firstFrame && firstFrame > 0f);
-		Assert.True(GL.Vertices[2 * 512].y > 10 * GL.Vertices[2 * 300].y);
+		Assert.True(GL.Vertices[2 * 400].y > firstFrame && firstFrame > 0f);
+		// The listener's channel 0 (left) hears the centred clip but not the source panned hard right.
+		Assert.True(GL.Vertices[2 * 4095 + 2 * 512].y < GL.Vertices[2 * 4095 + 2 * 400].y / 100);
 	}
 }

@@ -49,7 +49,7 @@ public class UITests : SceneTest
 	{
 		StartGame();
 		EngineHost.RunFrame();
-		Assert.Empty(EngineHost.GuiLines);
+		Assert.Equal(new[] { "[Debug]" }, EngineHost.GuiLines);
 
 		DebugPanel.Instance.Visible = true;
 		EngineHost.RunFrame();
@@ -74,15 +74,18 @@ public class UITests : SceneTest
 		AddScreen<TrackScreen>(game, "GarageScreen");
 		AddScreen<TrackScreen>(game, "TopBarScreen");
 		ZalnoviaAppium.Clear();
-		DebugPanel.Instance.Visible = true;
+		EngineHost.Click("Debug");
+		EngineHost.RunFrame();
 		EngineHost.Click("Start Recording");
 		EngineHost.RunFrames(2);
 		Assert.Contains("[Stop Recording]", EngineHost.GuiLines);
 
-		DebugPanel.Instance.Visible = false;
+		EngineHost.Click("Close");
+		EngineHost.RunFrame();
 		Game.ScreenManager.OpenScreen("GarageScreen");
 		Game.ScreenManager.OpenScreen("TopBarScreen");
-		DebugPanel.Instance.Visible = true;
+		EngineHost.Click("Debug");
+		EngineHost.RunFrame();
 		Game.ScreenManager.OpenScreen("GarageScreen");
 		EngineHost.Click("Save");
 		string log = CaptureLog(() => EngineHost.RunFrame());

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The in-game debug panel: while visible it draws every registered section, highest priority
-/// first.
+/// The in-game debug panel: while visible it draws a Close button and every registered section,
+/// highest priority first; while hidden, a Debug button that shows it.
 /// </summary>
 public class DebugPanel : ZalnoviaSingleton<DebugPanel>
 {
@@ -53,6 +53,15 @@ public class DebugPanel : ZalnoviaSingleton<DebugPanel>
     {
         if (!m_visible)
         {
+            if (GUILayout.Button("Debug"))
+            {
+                Visible = true;
+            }
+            return;
+        }
+        if (GUILayout.Button("Close"))
+        {
+            Visible = false;
             return;
         }
         foreach (Section section in s_sections.ToArray())

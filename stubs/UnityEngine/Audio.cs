@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (not Unity): no audio device. A clip holds its samples; a playing
-// source reads them at its pitch as time passes, and a spectrum is the windowed FFT of what is
-// playing now.
+// source reads them at its own rate times its pitch as time passes, its pan a gain on each
+// channel, and a spectrum is the windowed FFT of what a channel plays now, mixed at 44100 Hz.
 using System;
 using System.Collections.Generic;
 
@@ -35,6 +35,7 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
+		internal const int kOutputRate = 44100;
 		internal static List<AudioSource> s_playing = new List<AudioSource>();
 
 		public AudioClip clip;
@@ -60,22 +61,25 @@ namespace UnityEngine
 
 		public void GetSpectrumData(float[] samples, int channel, FFTWindow window)
 		{
-			AudioListener.Spectrum(samples, new List<AudioSource> { this }, window);
+			AudioListener.Spectrum(samples, new List<AudioSource> { this }, channel, window);
 		}
 
 		/// <summary>
-		/// The samples this source plays from now on, at its pitch.
+		/// The samples this source plays on the channel (0 left, 1 right) from now on, at the output
+		/// rate.
 		/// </summary>
-		internal void Read(float[] buffer)
+		internal void Read(float[] buffer, int channel)
 		{
 			if (!isPlaying || clip == null || clip.samples == 0)
 			{
 				return;
 			}
 			double position = (Time.time - m_playStart) * clip.frequency * pitch;
+			double step = (double)clip.frequency / kOutputRate * pitch;
+			float gain = Math.Min(1f, channel == 0 ? 1f - panStereo : 1f + panStereo);
 			for (int i = 0; i < buffer.Length; i++)
 			{
-				buffer[i] += clip.Sample((long)(position + i * pitch));
+				buffer[i] += gain * clip.Sample((long)(position + i * step));
 			}
 		}
 	}
@@ -93,19 +97,20 @@ namespace UnityEngine
 	{
 		public static void GetSpectrumData(float[] samples, int channel, FFTWindow window)
 		{
-			Spectrum(samples, AudioSource.s_playing, window);
+			Spectrum(samples, AudioSource.s_playing, channel, window);
 		}
 
 		/// <summary>
-		/// Fills the bins with the magnitudes of the sources' mixed samples, zeros in silence.
+		/// Fills the bins with the magnitudes of the sources' mixed samples on the channel, zeros in
+		/// silence.
 		/// </summary>
-		internal static void Spectrum(float[] bins, List<AudioSource> sources, FFTWindow window)
+		internal static void Spectrum(float[] bins, List<AudioSource> sources, int channel, FFTWindow window)
 		{
 			int n = bins.Length * 2;
 			float[] mix = new float[n];
 			foreach (AudioSource source in sources.ToArray())
 			{
-				source.Read(mix);
+				source.Read(mix, channel);
 			}
 			double[] re = new double[n];
 			double[] im = new double[n];

@@ -70,6 +70,7 @@ namespace UnityEngine
 		{
 			Time.s_time += TimeStep;
 			Time.s_frameCount++;
+			GL.s_vertices.Clear();
 			List<MonoBehaviour> behaviours = LiveBehaviours();
 			foreach (MonoBehaviour behaviour in behaviours)
 			{

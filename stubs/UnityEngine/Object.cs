@@ -101,11 +101,15 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// The components of this object and of every object below it.
+		/// The components of this object and of every object below it, skipping inactive objects.
 		/// </summary>
 		public T[] GetComponentsInChildren<T>() where T : class
 		{
 			List<T> found = new List<T>();
+			if (!m_gameObject.activeInHierarchy)
+			{
+				return found.ToArray();
+			}
 			foreach (Component component in m_gameObject.m_components)
 			{
 				if (component is T)

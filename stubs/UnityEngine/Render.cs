@@ -75,10 +75,10 @@ namespace UnityEngine
 	public static class GL
 	{
 		public const int LINES = 1;
-		private static List<Vector3> s_vertices = new List<Vector3>();
+		internal static List<Vector3> s_vertices = new List<Vector3>();
 
 		/// <summary>
-		/// The line vertices drawn since the last Begin, in world space.
+		/// The line vertices drawn in the last frame, in world space.
 		/// </summary>
 		public static List<Vector3> Vertices { get { return s_vertices; } }
 
@@ -87,7 +87,7 @@ namespace UnityEngine
 		public static void PushMatrix() { }
 		public static void PopMatrix() { s_matrix = Matrix4x4.identity; }
 		public static void MultMatrix(Matrix4x4 m) { s_matrix = m; }
-		public static void Begin(int mode) { s_vertices.Clear(); }
+		public static void Begin(int mode) { }
 		public static void Color(Color c) { }
 		public static void Vertex3(float x, float y, float z) { s_vertices.Add(s_matrix.MultiplyPoint(new Vector3(x, y, z))); }
 		public static void End() { }

@@ -101,7 +101,7 @@ namespace UnityEngine
 
 		private static string FindRoot()
 		{
-			for (string dir = AppContext.BaseDirectory; dir != null; dir = Path.GetDirectoryName(dir))
+			for (string dir = Directory.GetCurrentDirectory(); dir != null; dir = Path.GetDirectoryName(dir))
 			{
 				string candidate = Path.Combine(dir, "009_AudienceNetwork", "Resources");
 				if (Directory.Exists(candidate))

@@ -45,8 +45,40 @@ namespace UnityEngine.UI
 
 	public class Slider : Behaviour
 	{
-		public float value;
+		/// <summary>
+		/// The listeners the scene wires to the slider, called with each new value.
+		/// </summary>
+		public class SliderEvent
+		{
+			private System.Action<float> m_listeners;
+
+			public void AddListener(System.Action<float> listener) { m_listeners += listener; }
+
+			internal void Invoke(float value)
+			{
+				if (m_listeners != null)
+				{
+					m_listeners(value);
+				}
+			}
+		}
+
+		private float m_value;
 		public float maxValue = 1f;
+		public SliderEvent onValueChanged = new SliderEvent();
+
+		public float value
+		{
+			get { return m_value; }
+			set
+			{
+				if (m_value != value)
+				{
+					m_value = value;
+					onValueChanged.Invoke(value);
+				}
+			}
+		}
 	}
 
 	public class Dropdown : Behaviour
