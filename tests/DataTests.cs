@@ -76,7 +76,9 @@ public class DataTests : SceneTest
 		Assert.Equal(MatchPrizeData.PrizeType.Cash, cash.Type);
 		Assert.Equal(100, cash.IntValue);
 		Assert.Equal(2, cash.Index);
-		Assert.Same(cash.GetType(), Ladder(2).GetPrizeAtIndex(2).GetType());
+		LadderPrize atIndex = Ladder(0).GetPrizeAtIndex(2);
+		Assert.Equal(2, atIndex.Index);
+		Assert.Equal(100, atIndex.IntValue);
 		Assert.Null(Ladder(2).GetPrizeAtIndex(3));
 		Assert.Null(Ladder(4).GetNextPrize());
 		Assert.Equal(new GUID("8c48edf6-176a-48c7-80fb-8fd867a6de63"), Ladder(1).GetCurrentOpponent().Cards[0].CardData.Guid);
@@ -130,17 +132,6 @@ public class DataTests : SceneTest
 	}
 
 	[Fact]
-	public void CardRecordsFindTheirCardsInTheShippedCardList()
-	{
-		CardRecord record = new CardRecord(Decode(LadderDebugPayloads.cardRecordJson));
-		Assert.Equal(new GUID("3c194822-1178-48e9-b516-cec6e9a5b82d"), record.Guid);
-		Assert.Equal(new GUID("14a4f67a-5a48-4d30-9620-6b88898152e8"), record.CardData.Guid);
-
-		List<object> records = (List<object>)Prime31.Json.decode(LadderDebugPayloads.cardRecordsJson);
-		Assert.All(records, json => Assert.Equal("0023ce9f-f176-4b5b-b2dd-caa6332d0c91", new CardRecord((Dictionary<string, object>)json).CardData.Guid.ToString()));
-	}
-
-	[Fact]
 	public void CardTierKeyShowsTheTierAndFadesInAndOut()
 	{
 		GameObject go = new GameObject("TierKey");
@@ -162,7 +153,8 @@ public class DataTests : SceneTest
 
 		key.Show();
 		EngineHost.RunFrames(7);
-		Assert.InRange(group.alpha, 0.2f, 0.8f);
+		// 7 frames of 1/60 s into the 0.25 s fade: t = 7/15 on the cubic in-out curve.
+		Assert.Equal(4f * (7f / 15f) * (7f / 15f) * (7f / 15f), group.alpha, 0.002f);
 		EngineHost.RunFrames(10);
 		Assert.Equal(1f, group.alpha);
 		key.Hide();

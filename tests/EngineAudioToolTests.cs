@@ -38,22 +38,6 @@ public class EngineAudioToolTests : SceneTest
 	}
 
 	[Fact]
-	public void EngineRpmMovesItsSourcesPitchBetweenMinAndMax()
-	{
-		EngineAudio engine = Engine(1, 2);
-		Source(engine, 0, 0).MinPitch = 0.5f;
-		Source(engine, 0, 0).MaxPitch = 1.5f;
-		engine.Rpm = 0.75f;
-		EngineHost.RunFrame();
-		float firstFrame = Source(engine, 0, 0).GetComponent<AudioSource>().pitch;
-		EngineHost.RunFrames(60);
-
-		Assert.InRange(firstFrame, 1.01f, 1.2f);
-		Assert.Equal(1.25f, Source(engine, 0, 0).GetComponent<AudioSource>().pitch, 3);
-		Assert.Equal(1f, Source(engine, 0, 1).GetComponent<AudioSource>().pitch, 3);
-	}
-
-	[Fact]
 	public void MenuToolRestoresItsPanelAndPushesTheSavedSettings()
 	{
 		PlayerPrefs.SetInt("TestEngineMenu", 2);

@@ -1,6 +1,7 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Threading;
 using Soomla.Traceback;
 using UnityEngine;
 using Xunit;
@@ -38,6 +39,9 @@ public class EngineJobTests : SceneTest
 
 		Assert.Equal(15f, spline.Dist, 3);
 		AssertNear(s_points[1], spline.GetSplinePoint(5f));
+		// Half way to the second knot. x is linear in distance; y's natural-spline slopes at the
+		// first two knots are 4/3 and -4/15, so y = 2 + (5/8)(4/3) + (5/8)(4/15) = 3.
+		AssertNear(new Vector3(1.5f, 3f, 0f), spline.GetSplinePoint(2.5f));
 		AssertNear(s_points[2], spline.GetSplinePoint(10f));
 		Vector3[] path = spline.Interpolate(4);
 		AssertNear(s_points[0], path[0]);
@@ -65,6 +69,17 @@ public class EngineJobTests : SceneTest
 		Assert.True(Mathf.Sqrt(Mathf.Pow(expected.x - actual.x, 2) + Mathf.Pow(expected.y - actual.y, 2) + Mathf.Pow(expected.z - actual.z, 2)) < 0.01f, expected + " != " + actual);
 	}
 
+	// Stamps each cached texture's time as that many minutes ago, so the order doesn't rest on
+	// the clock moving between calls.
+	private static void CachedMinutesAgo(TextureCache cache, Func<string, int> minutes)
+	{
+		IDictionary entries = (IDictionary)typeof(TextureCache).GetField("m_cache", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cache);
+		foreach (DictionaryEntry entry in entries)
+		{
+			entry.Value.GetType().GetProperty("TimeCached").SetValue(entry.Value, DateTime.UtcNow.AddMinutes(-minutes((string)entry.Key)));
+		}
+	}
+
 	[Fact]
 	public void TextureCacheKeepsTenAndEvictsTheOldest()
 	{
@@ -73,20 +88,18 @@ public class EngineJobTests : SceneTest
 		cache.CacheTexture("t0", first);
 		for (int i = 1; i < 10; i++)
 		{
-			Thread.Sleep(1);
 			cache.CacheTexture("t" + i, new Texture2D());
 		}
+		CachedMinutesAgo(cache, id => 10 - int.Parse(id.Substring(1)));
 		Texture2D replacement = new Texture2D();
 		cache.CacheTexture("", replacement);
 		Assert.Same(first, cache.GetTexture("t0"));
 
-		Thread.Sleep(1);
 		cache.CacheTexture("t10", replacement);
 
 		Assert.Null(cache.GetTexture("t0"));
 		Assert.Same(replacement, cache.GetTexture("t10"));
 		// Replacing an id in a full cache still evicts the oldest first.
-		Thread.Sleep(1);
 		cache.CacheTexture("t5", replacement);
 		Assert.Same(replacement, cache.GetTexture("t5"));
 		Assert.Null(cache.GetTexture("t1"));
@@ -182,6 +195,8 @@ public class EngineJobTests : SceneTest
 		MeshFilter body = Part(root, "Body", new Vector3(10, 2, 0), true);
 		MeshFilter locked = Part(root, "Locked", new Vector3(12, 0, 0), false);
 		body.GetComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Paint"));
+		Material rubber = new Material(Shader.Find("Rubber"));
+		wheel.GetComponent<MeshRenderer>().sharedMaterial = rubber;
 		root.SetActive(false);
 		CombineSubMeshes combine = root.AddComponent<CombineSubMeshes>();
 		EngineHost.SetField(combine, "m_meshFiltersToCombine", new[] { wheel, body, locked });
@@ -194,7 +209,8 @@ public class EngineJobTests : SceneTest
 		Assert.False(wheel.GetComponent<MeshRenderer>().enabled);
 		Assert.True(locked.GetComponent<MeshRenderer>().enabled);
 		Assert.Contains("isn't marked as Read/Write Enabled in the import settings: Locked", log);
-		Assert.Null(root.GetComponent<MeshRenderer>().sharedMaterial);
+		// With none of its own, the object takes the first listed filter's material.
+		Assert.Same(rubber, root.GetComponent<MeshRenderer>().sharedMaterial);
 	}
 
 	private static MeshFilter Part(GameObject root, string name, Vector3 position, bool readable)

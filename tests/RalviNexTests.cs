@@ -13,25 +13,25 @@ public class RalviNexTests
 		Assert.Equal("{\"isNewUser\":false,\"rmtLifetimeValue\":12.5}", plain.serialise());
 
 		string[] tags = { "vip", "new \"racer\"" };
-		Dictionary<string, string> keyValues = new Dictionary<string, string> { { "garage", "3" } };
+		Dictionary<string, string> keyValues = new Dictionary<string, string> { { "garage", "3" }, { "colour", "red" } };
 		SRSessionConfigurationBuilder builder = new SRSessionConfigurationBuilder().withUILocale("en").withNewUserFlag(true).withTags(tags).withKeyValues(keyValues);
 		tags[0] = "changed";
 		keyValues["garage"] = "changed";
 
-		Assert.Equal("{\"isNewUser\":true,\"uiLocale\":\"en\",\"rmtLifetimeValue\":0,\"tags\":[\"vip\",\"new \\\"racer\\\"\"],\"keyValues\":{\"garage\":\"3\"}}", builder.serialise());
+		Assert.Equal("{\"isNewUser\":true,\"uiLocale\":\"en\",\"rmtLifetimeValue\":0,\"tags\":[\"vip\",\"new \\\"racer\\\"\"],\"keyValues\":{\"garage\":\"3\",\"colour\":\"red\"}}", builder.serialise());
 	}
 
 	[Fact]
 	public void JavaObjectCarriesEveryFieldToTheNativeBuilder()
 	{
 		SRSessionConfigurationBuilder builder = new SRSessionConfigurationBuilder().withUILocale("fr").withNewUserFlag(true).withRMTLifetimeValue(4.99f)
-			.withTags(new[] { "vip", "racer", "vip" }).withKeyValues(new Dictionary<string, string> { { "garage", "3" } });
+			.withTags(new[] { "vip", "racer", "vip" }).withKeyValues(new Dictionary<string, string> { { "garage", "3" }, { "colour", "red" } });
 
 		SessionConfigurationBuilder native = (SessionConfigurationBuilder)AndroidDevice.Get(builder.getJavaObject().GetRawObject());
 
 		Assert.Equal("fr", native.uiLocale.language);
 		Assert.Equal(new object[] { "vip", "racer" }, native.tags.toArray());
-		Assert.Equal("3", native.keyValues.get("garage"));
+		Assert.Equal("3|red", native.keyValues.get("garage") + "|" + native.keyValues.get("colour"));
 		Assert.True(native.newUserFlag);
 		Assert.Equal(4.99f, native.rmtLifetimeValue);
 

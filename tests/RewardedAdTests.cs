@@ -90,7 +90,7 @@ public class RewardedAdTests : SceneTest
 		Assert.False(m_ads.CanViewRewardedAd());
 		Config("{\"numRacesBetweenAds\": 0, \"cap\": 2, \"numAdsWatchedThisCapPeriod\": 2, \"capPeriodSeconds\": 3600, \"resetCapAtMidnight\": false, \"timeFirstAdWatchedInCapPeriod\": \"" + yesterday + "\"}");
 		Assert.True(m_ads.CanViewRewardedAd());
-		Config("{\"numRacesBetweenAds\": 0, \"cap\": 2, \"numAdsWatchedThisCapPeriod\": 2, \"capPeriodSeconds\": 1, \"resetCapAtMidnight\": true, \"timeFirstAdWatchedInCapPeriod\": \"" + now + "\"}");
+		Config("{\"numRacesBetweenAds\": 0, \"cap\": 2, \"numAdsWatchedThisCapPeriod\": 2, \"resetCapAtMidnight\": true, \"timeFirstAdWatchedInCapPeriod\": \"" + now + "\"}");
 		Assert.False(m_ads.CanViewRewardedAd());
 		Config("{\"numRacesBetweenAds\": 0, \"cap\": 2, \"numAdsWatchedThisCapPeriod\": 2, \"capPeriodSeconds\": 1, \"resetCapAtMidnight\": true, \"timeFirstAdWatchedInCapPeriod\": \"" + yesterday + "\"}");
 		Assert.True(m_ads.CanViewRewardedAd());

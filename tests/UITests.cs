@@ -61,6 +61,10 @@ public class UITests : SceneTest
 		EngineHost.Click("Measure");
 		EngineHost.RunFrames(2);
 		Assert.DoesNotContain("Base level garbage collect: 0.00ms", EngineHost.GuiLines);
+		// The measured collections came after the last one seen, so the gap shown holds their
+		// 100 runs of the base level time, in seconds to two places.
+		Func<string, float> figure = prefix => float.Parse(EngineHost.GuiLines.First(l => l.StartsWith(prefix)).Substring(prefix.Length).TrimEnd('m', 's'));
+		Assert.True(figure("Seconds since last Garbage Collection: ") >= figure("Base level garbage collect: ") / 10f - 0.005f);
 
 		UnityEngine.Object.Destroy(DebugPanel.Instance.GetComponent<DebugMemoryInfo>());
 		EngineHost.RunFrame();
