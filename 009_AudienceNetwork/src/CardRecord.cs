@@ -27,7 +27,6 @@ public class CardRecord
             m_minor = minor;
         }
 
-        public CardUpgradeData.Type Type { get { return m_type; } }
         public int Major { get { return m_major; } }
         public int Minor { get { return m_minor; } }
         public int StageIndex { get { return m_major - 1; } }

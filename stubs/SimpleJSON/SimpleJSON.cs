@@ -1,6 +1,6 @@
 // Replacement for the SimpleJSON library (not that library): JSON nodes with the string and int
 // indexers and the implicit bool, string and float values that SRSessionConfigurationBuilder
-// sets; ToString writes the JSON text.
+// sets, each set adding an entry as serialise() does; ToString writes the JSON text.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text.Encodings.Web;
@@ -12,13 +12,11 @@ namespace SimpleJSON
 	{
 		public virtual JSONNode this[string key]
 		{
-			get { return null; }
 			set { }
 		}
 
 		public virtual JSONNode this[int index]
 		{
-			get { return null; }
 			set { }
 		}
 
@@ -61,23 +59,7 @@ namespace SimpleJSON
 
 		public override JSONNode this[string key]
 		{
-			get
-			{
-				int index = m_entries.FindIndex(e => e.Key == key);
-				return index < 0 ? null : m_entries[index].Value;
-			}
-			set
-			{
-				int index = m_entries.FindIndex(e => e.Key == key);
-				if (index < 0)
-				{
-					m_entries.Add(new KeyValuePair<string, JSONNode>(key, value));
-				}
-				else
-				{
-					m_entries[index] = new KeyValuePair<string, JSONNode>(key, value);
-				}
-			}
+			set { m_entries.Add(new KeyValuePair<string, JSONNode>(key, value)); }
 		}
 
 		public override string ToString()
@@ -97,18 +79,7 @@ namespace SimpleJSON
 
 		public override JSONNode this[int index]
 		{
-			get { return index < 0 || index >= m_items.Count ? null : m_items[index]; }
-			set
-			{
-				if (index < 0 || index >= m_items.Count)
-				{
-					m_items.Add(value);
-				}
-				else
-				{
-					m_items[index] = value;
-				}
-			}
+			set { m_items.Add(value); }
 		}
 
 		public override string ToString()

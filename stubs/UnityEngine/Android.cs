@@ -49,11 +49,6 @@ namespace UnityEngine
 
 	public struct jvalue
 	{
-		public bool z;
-		public int i;
-		public long j;
-		public float f;
-		public double d;
 		public IntPtr l;
 	}
 
@@ -82,13 +77,7 @@ namespace UnityEngine
 			jvalue[] values = new jvalue[args.Length];
 			for (int i = 0; i < args.Length; i++)
 			{
-				object arg = args[i];
-				if (arg is bool) values[i].z = (bool)arg;
-				else if (arg is int) values[i].i = (int)arg;
-				else if (arg is long) values[i].j = (long)arg;
-				else if (arg is float) values[i].f = (float)arg;
-				else if (arg is double) values[i].d = (double)arg;
-				else values[i].l = AndroidDevice.Handle(AndroidDevice.Unwrap(new[] { arg })[0]);
+				values[i].l = AndroidDevice.Handle(AndroidDevice.Unwrap(new[] { args[i] })[0]);
 			}
 			return values;
 		}
@@ -99,13 +88,10 @@ namespace UnityEngine
 		public static bool CallBooleanMethod(IntPtr obj, IntPtr methodID, jvalue[] args)
 		{
 			MethodInfo method = (MethodInfo)AndroidDevice.Get(methodID);
-			ParameterInfo[] parameters = method.GetParameters();
 			object[] values = new object[args.Length];
 			for (int i = 0; i < args.Length; i++)
 			{
-				Type type = parameters[i].ParameterType;
-				values[i] = type == typeof(bool) ? args[i].z : type == typeof(int) ? args[i].i : type == typeof(long) ? args[i].j
-					: type == typeof(float) ? args[i].f : type == typeof(double) ? (object)args[i].d : AndroidDevice.Get(args[i].l);
+				values[i] = AndroidDevice.Get(args[i].l);
 			}
 			return (bool)EngineHost.Invoke(method, AndroidDevice.Get(obj), values);
 		}

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum FFTWindow { Rectangular, Blackman }
+	public enum FFTWindow { Blackman }
 
 	public class AudioClip : Object
 	{
@@ -61,7 +61,7 @@ namespace UnityEngine
 
 		public void GetSpectrumData(float[] samples, int channel, FFTWindow window)
 		{
-			AudioListener.Spectrum(samples, new List<AudioSource> { this }, channel, window);
+			AudioListener.Spectrum(samples, new List<AudioSource> { this }, channel);
 		}
 
 		/// <summary>
@@ -97,14 +97,14 @@ namespace UnityEngine
 	{
 		public static void GetSpectrumData(float[] samples, int channel, FFTWindow window)
 		{
-			Spectrum(samples, AudioSource.s_playing, channel, window);
+			Spectrum(samples, AudioSource.s_playing, channel);
 		}
 
 		/// <summary>
-		/// Fills the bins with the magnitudes of the sources' mixed samples on the channel, zeros in
-		/// silence.
+		/// Fills the bins with the magnitudes of the sources' mixed samples on the channel, through a
+		/// Blackman window; zeros in silence.
 		/// </summary>
-		internal static void Spectrum(float[] bins, List<AudioSource> sources, int channel, FFTWindow window)
+		internal static void Spectrum(float[] bins, List<AudioSource> sources, int channel)
 		{
 			int n = bins.Length * 2;
 			float[] mix = new float[n];
@@ -116,7 +116,7 @@ namespace UnityEngine
 			double[] im = new double[n];
 			for (int i = 0; i < n; i++)
 			{
-				double w = window == FFTWindow.Blackman ? 0.42 - 0.5 * Math.Cos(2 * Math.PI * i / (n - 1)) + 0.08 * Math.Cos(4 * Math.PI * i / (n - 1)) : 1.0;
+				double w = 0.42 - 0.5 * Math.Cos(2 * Math.PI * i / (n - 1)) + 0.08 * Math.Cos(4 * Math.PI * i / (n - 1));
 				re[i] = mix[i] * w;
 			}
 			Fft(re, im);

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity): the host's part. It calls the scripts' messages
-// (Awake, OnEnable, Start, Update, LateUpdate, coroutines, rendering, OnGUI, OnDisable, OnDestroy)
+// (Awake, OnEnable, Start, Update, LateUpdate, coroutines, rendering, OnGUI, OnDestroy)
 // the way the engine's player loop does, one frame at a time with a fixed time step, and sets
 // serialized fields by name as a scene load does.
 using System;

@@ -19,27 +19,9 @@ namespace UnityEngine
 			return obj != null && !obj.m_destroyed;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object
+		public static GameObject Instantiate(GameObject original)
 		{
-			return (T)Instantiate((Object)original);
-		}
-
-		public static Object Instantiate(Object original)
-		{
-			GameObject go = original as GameObject;
-			if (go != null)
-			{
-				return go.Clone(null);
-			}
-			Component component = original as Component;
-			if (component != null)
-			{
-				GameObject clone = component.gameObject.Clone(null);
-				return clone.m_components[component.gameObject.m_components.IndexOf(component)];
-			}
-			Object copy = (Object)original.MemberwiseClone();
-			copy.name = original.name + "(Clone)";
-			return copy;
+			return original.Clone(null);
 		}
 
 		internal Object CloneObject()
@@ -76,10 +58,6 @@ namespace UnityEngine
 				Behaviour behaviour = obj as Behaviour;
 				if (behaviour != null && behaviour.m_awoken)
 				{
-					if (behaviour.enabled && asComponent.gameObject.activeInHierarchy)
-					{
-						EngineHost.Send(behaviour, "OnDisable");
-					}
 					EngineHost.Send(behaviour, "OnDestroy");
 				}
 				asComponent.gameObject.m_components.Remove(asComponent);
@@ -141,9 +119,9 @@ namespace UnityEngine
 					return;
 				}
 				m_enabled = value;
-				if (m_awoken && gameObject.activeInHierarchy)
+				if (value && m_awoken && gameObject.activeInHierarchy)
 				{
-					EngineHost.Send(this, value ? "OnEnable" : "OnDisable");
+					EngineHost.Send(this, "OnEnable");
 				}
 			}
 		}
@@ -209,34 +187,27 @@ namespace UnityEngine
 			}
 			bool wasActive = activeInHierarchy;
 			m_activeSelf = value;
-			if (wasActive != activeInHierarchy)
+			if (!wasActive && activeInHierarchy)
 			{
-				OnHierarchyActiveChanged(value);
+				OnActivated();
 			}
 		}
 
-		private void OnHierarchyActiveChanged(bool active)
+		private void OnActivated()
 		{
 			foreach (Component component in m_components.ToArray())
 			{
 				Behaviour behaviour = component as Behaviour;
 				if (behaviour != null)
 				{
-					if (active)
-					{
-						EngineHost.Activate(behaviour);
-					}
-					else if (behaviour.enabled)
-					{
-						EngineHost.Send(behaviour, "OnDisable");
-					}
+					EngineHost.Activate(behaviour);
 				}
 			}
 			foreach (Transform child in m_transform.m_children.ToArray())
 			{
 				if (child.gameObject.m_activeSelf)
 				{
-					child.gameObject.OnHierarchyActiveChanged(active);
+					child.gameObject.OnActivated();
 				}
 			}
 		}

@@ -12,15 +12,13 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		private Dictionary<string, float> m_values = new Dictionary<string, float>();
-
 		public Material(Shader shader)
 		{
 			name = shader == null ? "" : shader.name;
 		}
 
-		public void SetInt(string property, int value) { m_values[property] = value; }
-		public void SetFloat(string property, float value) { m_values[property] = value; }
+		public void SetInt(string property, int value) { }
+		public void SetFloat(string property, float value) { }
 		public void SetPass(int pass) { }
 	}
 
@@ -28,9 +26,9 @@ namespace UnityEngine
 	{
 	}
 
-	public enum FilterMode { Point, Bilinear, Trilinear }
+	public enum FilterMode { Bilinear }
 
-	public enum RenderTextureFormat { ARGB32 }
+	public enum RenderTextureFormat { }
 
 	public class RenderTexture : Object
 	{
@@ -145,5 +143,5 @@ namespace UnityEngine
 
 namespace UnityEngine.Rendering
 {
-	public enum BlendMode { Zero = 0, One = 1, SrcAlpha = 5, OneMinusSrcAlpha = 10 }
+	public enum BlendMode { SrcAlpha = 5, OneMinusSrcAlpha = 10 }
 }
