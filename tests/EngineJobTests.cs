@@ -66,7 +66,8 @@ public class EngineJobTests : SceneTest
 
 	private static void AssertNear(Vector3 expected, Vector3 actual)
 	{
-		Assert.True(Mathf.Sqrt(Mathf.Pow(expected.x - actual.x, 2) + Mathf.Pow(expected.y - actual.y, 2) + Mathf.Pow(expected.z - actual.z, 2)) < 0.01f, expected + " != " + actual);
+		Assert.True(Mathf.Sqrt(Mathf.Pow(expected.x - actual.x, 2) + Mathf.Pow(expected.y - actual.y, 2) + Mathf.Pow(expected.z - actual.z, 2)) < 0.01f,
+			string.Format("({0}, {1}, {2}) != ({3}, {4}, {5})", expected.x, expected.y, expected.z, actual.x, actual.y, actual.z));
 	}
 
 	// Stamps each cached texture's time as that many minutes ago, so the order doesn't rest on
