@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using SimpleJSON;
 using System.Collections.Generic;
@@ -116,7 +117,7 @@ namespace RalviNex
 		{
 			// Both checks are needed. The wrapper may be null, or it may wrap a null Java
 			// reference, whose raw pointer is zero.
-			if(wallSlotArrayListJO != null && wallSlotArrayListJO.GetRawObject().ToInt32() != 0)
+			if(wallSlotArrayListJO != null && wallSlotArrayListJO.GetRawObject() != IntPtr.Zero)
 			{
 				// The list is turned into a Java Object[] so AndroidJNIHelper can split it into
 				// one wrapper per element.
@@ -131,7 +132,7 @@ namespace RalviNex
 		/// </summary>
 		private SRPaymentWallSlot[] getPaymentWallSlotArray(AndroidJavaObject wallSlotArrayJO)
 		{
-			if(wallSlotArrayJO != null && wallSlotArrayJO.GetRawObject().ToInt32() != 0)
+			if(wallSlotArrayJO != null && wallSlotArrayJO.GetRawObject() != IntPtr.Zero)
 			{
 				AndroidJavaObject[] wallSlotJOArray = AndroidJNIHelper.ConvertFromJNIArray<AndroidJavaObject[]>(wallSlotArrayJO.GetRawObject());
 
@@ -160,7 +161,7 @@ namespace RalviNex
 				shortNamePlural = merchandiseJO.Call<string>("getShortNamePlural", new object[0]),
 				amount = merchandiseJO.Call<string>("getAmount", new object[0]),
 				name = merchandiseJO.Call<string>("getName", new object[0]),
-				inGameItemMerchandise = getMerchandiseArrayFromList(merchandiseJO.Call<AndroidJavaObject>("inGameItemMerchandise", new object[0])),
+				inGameItemMerchandise = getMerchandiseArrayFromList(merchandiseJO.Call<AndroidJavaObject>("getInGameItemMerchandise", new object[0])),
 				virtualCurrencyMerchandise = getMerchandiseArrayFromList(merchandiseJO.Call<AndroidJavaObject>("getVirtualCurrencyMerchandise", new object[0])),
 			};
 
@@ -173,7 +174,7 @@ namespace RalviNex
 		/// </summary>
 		private SRMerchandise[] getMerchandiseArrayFromList(AndroidJavaObject merchandiseArrayListJO)
 		{
-			if(merchandiseArrayListJO != null && merchandiseArrayListJO.GetRawObject().ToInt32() != 0)
+			if(merchandiseArrayListJO != null && merchandiseArrayListJO.GetRawObject() != IntPtr.Zero)
 			{
 				AndroidJavaObject merchandiseArrayJO = merchandiseArrayListJO.Call<AndroidJavaObject>("toArray", new object[0]);
 				return getMerchandiseArray(merchandiseArrayJO);
@@ -183,7 +184,7 @@ namespace RalviNex
 
 		private SRMerchandise[] getMerchandiseArray(AndroidJavaObject merchandiseArrayJO)
 		{
-			if(merchandiseArrayJO != null && merchandiseArrayJO.GetRawObject().ToInt32() != 0)
+			if(merchandiseArrayJO != null && merchandiseArrayJO.GetRawObject() != IntPtr.Zero)
 			{
 				AndroidJavaObject[] merchandiseJOArray = AndroidJNIHelper.ConvertFromJNIArray<AndroidJavaObject[]>(merchandiseArrayJO.GetRawObject());
 
@@ -209,7 +210,7 @@ namespace RalviNex
 			AndroidJavaObject keyArrayJO = keysetJO.Call<AndroidJavaObject>("toArray", new object[0]);
 			if(keyArrayJO != null)
 			{
-				if(keyArrayJO.GetRawObject().ToInt32() != 0)
+				if(keyArrayJO.GetRawObject() != IntPtr.Zero)
 				{
 					string[] keyArray = AndroidJNIHelper.ConvertFromJNIArray<string[]>(keyArrayJO.GetRawObject());
 
@@ -237,7 +238,7 @@ namespace RalviNex
 			AndroidJavaObject keyArrayJO = keysetJO.Call<AndroidJavaObject>("toArray", new object[0]);
 			if(keyArrayJO != null)
 			{
-				if(keyArrayJO.GetRawObject().ToInt32() != 0)
+				if(keyArrayJO.GetRawObject() != IntPtr.Zero)
 				{
 					string[] keyArray = AndroidJNIHelper.ConvertFromJNIArray<string[]>(keyArrayJO.GetRawObject());
 

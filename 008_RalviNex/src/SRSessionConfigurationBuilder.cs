@@ -130,9 +130,12 @@ namespace RalviNex {
 				IntPtr objectIntPtr = tagsJO.GetRawObject();
 				IntPtr addIntPtr = AndroidJNIHelper.GetMethodID(tagsJO.GetRawClass(), "add", "(Ljava/lang/Object;)Z");
 				foreach( string tag in tags ) {
+					object[] tagArgs = new object[1] { tag };
+					jvalue[] tagJNIArgs = AndroidJNIHelper.CreateJNIArgArray( tagArgs );
 					AndroidJNI.CallBooleanMethod( objectIntPtr,
 						addIntPtr,
-						AndroidJNIHelper.CreateJNIArgArray( new object[1] { tag } ) );
+						tagJNIArgs );
+					AndroidJNIHelper.DeleteJNIArgArray( tagArgs, tagJNIArgs );
 				}
 				builderJO.Call<AndroidJavaObject> ("withTags", tagsJO);
 			}

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's Android bridge (not Unity, not a device). The device's Java side
 // is plain: a Java object is a C# object, a call runs the public method of that name, and a raw
-// pointer is a handle into a table (0 for a null Java reference). The SDK's own objects are built
+// pointer is a handle into a table, numbered above the 32-bit range as on a 64-bit device (0 for a
+// null Java reference). The SDK's own objects are built
 // from JSON by AndroidDevice.FromJson: objects are maps whose getters read their entries, arrays
 // are lists and whole numbers are boxed longs.
 using System;
@@ -81,6 +82,13 @@ namespace UnityEngine
 			}
 			return values;
 		}
+
+		/// <summary>
+		/// This device keeps no count of local references, so there are none to release.
+		/// </summary>
+		public static void DeleteJNIArgArray(object[] args, jvalue[] jniArgs)
+		{
+		}
 	}
 
 	public static class AndroidJNI
@@ -103,7 +111,8 @@ namespace UnityEngine
 	/// </summary>
 	public static class AndroidDevice
 	{
-		private static List<object> s_handles = new List<object> { null };
+		private const long kFirstHandle = 0x7f00000000;
+		private static List<object> s_handles = new List<object>();
 		private static Dictionary<object, IntPtr> s_handleOf = new Dictionary<object, IntPtr>(ReferenceEqualityComparer.Instance);
 
 		public static AndroidJavaObject FromJson(string json)
@@ -116,7 +125,7 @@ namespace UnityEngine
 
 		public static object Get(IntPtr handle)
 		{
-			return s_handles[(int)handle];
+			return handle == IntPtr.Zero ? null : s_handles[(int)((long)handle - kFirstHandle)];
 		}
 
 		internal static IntPtr Handle(object javaObject)
@@ -128,7 +137,7 @@ namespace UnityEngine
 			IntPtr handle;
 			if (!s_handleOf.TryGetValue(javaObject, out handle))
 			{
-				handle = (IntPtr)s_handles.Count;
+				handle = (IntPtr)(kFirstHandle + s_handles.Count);
 				s_handles.Add(javaObject);
 				s_handleOf[javaObject] = handle;
 			}
@@ -177,10 +186,10 @@ namespace UnityEngine
 				}
 			}
 			java.util.HashMap map = target as java.util.HashMap;
-			if (map != null && args.Length == 0)
+			if (map != null && args.Length == 0 && (methodName.StartsWith("get") || methodName.StartsWith("is")))
 			{
-				string key = methodName.StartsWith("get") ? methodName.Substring(3) : methodName.StartsWith("is") ? methodName.Substring(2) : methodName;
-				return map.get(key == methodName ? key : char.ToLowerInvariant(key[0]) + key.Substring(1));
+				string key = methodName.Substring(methodName.StartsWith("get") ? 3 : 2);
+				return map.get(char.ToLowerInvariant(key[0]) + key.Substring(1));
 			}
 			throw new MissingMethodException("java.lang.NoSuchMethodError: " + target.GetType().Name + "." + methodName);
 		}
