@@ -177,9 +177,9 @@ public class UITests : SceneTest
 		EventRouter.Global.RouteEvent(UIEventCode.Screen_RefreshContent);
 
 		IList<TestMatchHistoryData> rows = (IList<TestMatchHistoryData>)grid.GridDataSource;
-		Assert.Equal(new[] { 1, 2, 3, 4, 5, 1, 2, 3, 4, 5 }, rows.Select(r => r.Position));
+		Assert.Equal(new[] { 1, 2, 3, 4, 5 }, rows.Select(r => r.Position));
 		Assert.All(rows, r => Assert.InRange(r.Score, -100, 99));
-		Assert.Equal(10, go.transform.childCount);
-		Assert.True(go.transform.GetChild(9).gameObject.activeSelf);
+		Assert.Equal(5, go.transform.childCount);
+		Assert.True(go.transform.GetChild(4).gameObject.activeSelf);
 	}
 }

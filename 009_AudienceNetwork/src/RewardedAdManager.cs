@@ -57,6 +57,11 @@ public class RewardedAdManager :  MonoBehaviour
     void OnDestroy()
     {
         ZalnoviaAds.AdClosed -= OnWatchedAd;
+        foreach (RouterSubscription subscription in m_subscriptions)
+        {
+            subscription.Dispose();
+        }
+        m_subscriptions.Clear();
     }
 
     void OnConfigReceived( Enum evt,

@@ -40,7 +40,7 @@ public class UIDailyRewardEntry : UIElement
 		
 	public void Setup(DailyRewardConfigPrize prize,bool claimed,int dayNumber,bool isToday,bool isNext)
 		{
-		if (prize.IsMysteryGift && m_mysteryGiftRoot)
+		if (m_mysteryGiftRoot)
 			{
 			m_mysteryGiftRoot.SetActive(prize.IsMysteryGift);
 			}

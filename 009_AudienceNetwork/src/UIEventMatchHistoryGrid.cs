@@ -20,6 +20,7 @@ public class UIEventMatchHistoryGrid : UIPooledScroll
     public override void OnRefreshContent(object parameter)
     {
         // TMP test update
+        m_matchHistory.Clear();
         for (int i = 0; i < 5; ++i)
         {
             TestMatchHistoryData matchData = new TestMatchHistoryData();
