@@ -78,16 +78,17 @@ namespace UnityEngine
 			jvalue[] values = new jvalue[args.Length];
 			for (int i = 0; i < args.Length; i++)
 			{
-				values[i].l = AndroidDevice.Handle(AndroidDevice.Unwrap(new[] { args[i] })[0]);
+				values[i].l = AndroidDevice.NewLocalRef(AndroidDevice.Unwrap(new[] { args[i] })[0]);
 			}
 			return values;
 		}
 
-		/// <summary>
-		/// This device keeps no count of local references, so there are none to release.
-		/// </summary>
 		public static void DeleteJNIArgArray(object[] args, jvalue[] jniArgs)
 		{
+			foreach (jvalue value in jniArgs)
+			{
+				AndroidDevice.DeleteLocalRef(value.l);
+			}
 		}
 	}
 
@@ -142,6 +143,27 @@ namespace UnityEngine
 				s_handleOf[javaObject] = handle;
 			}
 			return handle;
+		}
+
+		/// <summary>
+		/// A local reference of its own, which DeleteLocalRef releases: it then reads as null.
+		/// </summary>
+		internal static IntPtr NewLocalRef(object javaObject)
+		{
+			if (javaObject == null)
+			{
+				return IntPtr.Zero;
+			}
+			s_handles.Add(javaObject);
+			return (IntPtr)(kFirstHandle + s_handles.Count - 1);
+		}
+
+		internal static void DeleteLocalRef(IntPtr handle)
+		{
+			if (handle != IntPtr.Zero)
+			{
+				s_handles[(int)((long)handle - kFirstHandle)] = null;
+			}
 		}
 
 		internal static object[] Unwrap(object[] args)
