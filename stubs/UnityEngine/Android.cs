@@ -1,9 +1,9 @@
 // Stand-in for the Unity engine's Android bridge (not Unity, not a device). The device's Java side
 // is plain: a Java object is a C# object, a call runs the public method of that name, and a raw
 // pointer is a handle into a table, numbered above the 32-bit range as on a 64-bit device (0 for a
-// null Java reference). The SDK's own objects are built
-// from JSON by AndroidDevice.FromJson: objects are maps whose getters read their entries, arrays
-// are lists and whole numbers are boxed longs.
+// null Java reference). The SDK's own objects are built from JSON by AndroidDevice.FromJson:
+// objects are maps whose getters read their entries, arrays are lists and whole numbers are boxed
+// longs.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
