@@ -68,7 +68,7 @@ namespace UnityEngine
 	public static class Resources
 	{
 		/// <summary>
-		/// The folder read; 009_AudienceNetwork/Resources, found from the working folder upward.
+		/// The folder read; Game/Resources, found from the working folder upward.
 		/// </summary>
 		public static string Root = FindRoot();
 
@@ -102,7 +102,7 @@ namespace UnityEngine
 		{
 			for (string dir = Directory.GetCurrentDirectory(); dir != null; dir = Path.GetDirectoryName(dir))
 			{
-				string candidate = Path.Combine(dir, "009_AudienceNetwork", "Resources");
+				string candidate = Path.Combine(dir, "Game", "Resources");
 				if (Directory.Exists(candidate))
 				{
 					return candidate;
