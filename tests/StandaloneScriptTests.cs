@@ -6,7 +6,7 @@ using Soomla.Traceback;
 using UnityEngine;
 using Xunit;
 
-public class EngineJobTests : SceneTest
+public class StandaloneScriptTests : SceneTest
 {
 	[Theory]
 	[InlineData("VungleTracebackIntegration", "vungle", "Vungle", "3.1.0")]
