@@ -42,19 +42,19 @@ public class CardTagsList : ScriptableObject, IGoogleWorksheet, ISerializationCa
 		{
 			// BitValue is parsed as hexadecimal with no prefix, so "0x10" fails; a null, empty or
 			// non-hex value throws here.
-			ulong tagChecksum = ulong.Parse(m_cardTags[dataIndex].BitValue, System.Globalization.NumberStyles.HexNumber);
+			ulong tagBits = ulong.Parse(m_cardTags[dataIndex].BitValue, System.Globalization.NumberStyles.HexNumber);
 
 			// Only the lowest set bit is indexed, e.g. "18" (bits 3 and 4) maps to position 3; a
 			// value of zero adds no entry.
-			for (int bitCount = 0; bitCount < sizeof(ulong) * 8; bitCount++)
+			for (int bitIndex = 0; bitIndex < sizeof(ulong) * 8; bitIndex++)
 			{
-				ulong overlapCheck = 1UL << bitCount;
+				ulong bitMask = 1UL << bitIndex;
 
-				if ((tagChecksum & overlapCheck) != 0UL)
+				if ((tagBits & bitMask) != 0UL)
 				{
 					// The indexer overwrites, so a later tag sharing a bit position replaces the
 					// earlier one without error.
-					m_cardTagsDict[bitCount] = m_cardTags[dataIndex];
+					m_cardTagsDict[bitIndex] = m_cardTags[dataIndex];
 					break;
 				}
 			}

@@ -22,11 +22,11 @@ public class DailyRewardConfig
 		m_maxConsecutiveDays = (int) (long)json["maxConsecutiveDays"];
 
 		var consecutiveDays = (json["consecutiveDays"] as Dictionary<string, object>);
-		int importantDay = 0;
+		int day = 0;
 		for (int i = 0; i < consecutiveDays.Count; ++i) 
 		{
 			var item = consecutiveDays.ElementAt (i);
-			importantDay = int.Parse (item.Key);
+			day = int.Parse (item.Key);
 
 			DailyRewardConfigPrize prizeHeader = null;
 			var prizeGroup = item.Value as List<object>;
@@ -46,11 +46,11 @@ public class DailyRewardConfig
 				} 
 				else
 				{
-					Debug.Log ("DailyReward: No reward has been configured for day: " + importantDay);
+					Debug.Log ("DailyReward: No reward has been configured for day: " + day);
 					continue;
 				}
 				// Add throws if two keys parse to the same day number.
-				m_consecutiveDays.Add (importantDay, prizeHeader);
+				m_consecutiveDays.Add (day, prizeHeader);
 		
 				if(prizeGroup.Count > 1)
 				{

@@ -90,16 +90,16 @@ public class LadderTD
 	public LadderPrize GetFinalPrize()
 	{
 		LadderPrize ret = null;
-		int pType = m_ladderData.PrizeIndicies.Count - 1;
-		int prizeType = -1;
-		while(pType >= 0 && prizeType == -1)
+		int rung = m_ladderData.PrizeIndicies.Count - 1;
+		int prizeIndex = -1;
+		while(rung >= 0 && prizeIndex == -1)
 		{
-			prizeType = m_ladderData.PrizeIndicies[pType];
-			pType--;
+			prizeIndex = m_ladderData.PrizeIndicies[rung];
+			rung--;
 		}
-		if(prizeType != -1)
+		if(prizeIndex != -1)
 		{
-			ret = m_ladderData.Prizes[prizeType];
+			ret = m_ladderData.Prizes[prizeIndex];
 		}
 		return ret;
 	}
@@ -234,16 +234,16 @@ public class LadderTD
 			return false;
 		}
 
-		int pType = m_ladderData.PrizeIndicies.Count - 1;
-		int prizeType = -1;
-		while(pType >= 0 && prizeType == -1)
+		int rung = m_ladderData.PrizeIndicies.Count - 1;
+		int prizeIndex = -1;
+		while(rung >= 0 && prizeIndex == -1)
 		{
-			prizeType = m_ladderData.PrizeIndicies[pType];
-			pType--;
+			prizeIndex = m_ladderData.PrizeIndicies[rung];
+			rung--;
 		}
 		// Compares by reference, so it is true only when both indices map to the same prize
 		// object.
-		return m_ladderData.Prizes[prizeType] == m_ladderData.Prizes[ladderIndex];
+		return m_ladderData.Prizes[prizeIndex] == m_ladderData.Prizes[ladderIndex];
 	}
 
 	public bool IsLadderValid()

@@ -10,9 +10,9 @@ public class TrackCameraBlur : MonoBehaviour {
 	private void OnRenderImage(RenderTexture source, RenderTexture dest){
 		source.filterMode = FilterMode.Bilinear;
 
-		RenderTexture trainView = TrackCamera.RenderTexture;
-		int width = trainView.width;
-		int height = trainView.height;
+		RenderTexture trackView = TrackCamera.RenderTexture;
+		int width = trackView.width;
+		int height = trackView.height;
 		
 		RenderTexture c = RenderTexture.GetTemporary(width/2,height/2,0,source.format);
 		RenderTexture b = RenderTexture.GetTemporary(width/2,height/2,0,source.format);
@@ -21,21 +21,21 @@ public class TrackCameraBlur : MonoBehaviour {
 		
 		m_blitMaterial.SetFloat("_Darken",m_darken);
 		m_blitMaterial.SetFloat("_Radius",m_startRadius);
-		Graphics.Blit(source, trainView);
+		Graphics.Blit(source, trackView);
 		
 		// Passes 0 and 1 of the material run in turn, ping-ponging between c and b at half the
 		// track view's size.
-		Graphics.Blit(trainView, c, m_blitMaterial, 0);
+		Graphics.Blit(trackView, c, m_blitMaterial, 0);
 		Graphics.Blit(c, b, m_blitMaterial, 1);
 		// Second pass doubles the radius, so 0.00175 becomes 0.0035, widening the blur over the
 		// already-blurred half-size image.
 		m_blitMaterial.SetFloat("_Radius",m_startRadius*2);
 		Graphics.Blit(b, c, m_blitMaterial, 0);
 		Graphics.Blit(c, b, m_blitMaterial, 1);
-		Graphics.Blit(b, trainView);
+		Graphics.Blit(b, trackView);
 		
 		// The unmodified source is copied to dest so the screen image stays as rendered; only
-		// trainView receives the blur.
+		// trackView receives the blur.
 		Graphics.Blit(source, dest);
 		
 		RenderTexture.ReleaseTemporary(c);
