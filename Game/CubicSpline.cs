@@ -176,7 +176,6 @@ public class CubicSpline
 			float[] cp = new float[n];
 			float[] dp = new float[n];
 			float[] x = new float[n];
-			float m;
 
 			// initialize c-prime and d-prime
 			cp[0] = m_C[0]/m_B[0];

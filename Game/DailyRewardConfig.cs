@@ -78,7 +78,7 @@ public class DailyRewardConfig
 		if (null != m_bigPrizes && m_bigPrizes.Count > 0)
 		{
 			// Week window containing the index, for example index 9 gives days 7 through 13.
-			int weekBegin = (int)index/7 * 7;
+			int weekBegin = index/7 * 7;
 			int weekEnd = weekBegin+7;
 			int bigDayIndex = -1;
 

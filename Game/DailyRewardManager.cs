@@ -69,23 +69,22 @@ public class DailyRewardManager : MonoBehaviour
 	{ 
 		GUILayout.BeginVertical();
 
-		var nexReward = m_nextReward;
-		if (null != nexReward)
+		if (null != m_nextReward)
 		{
-			GUILayout.Label(string.Format("Reward: {0}", nexReward.Type));
-			switch (nexReward.Type)
+			GUILayout.Label(string.Format("Reward: {0}", m_nextReward.Type));
+			switch (m_nextReward.Type)
 			{
 			case MatchPrizeData.PrizeType.Card:
 			case MatchPrizeData.PrizeType.CardPack:
 			case MatchPrizeData.PrizeType.GroupCard:
-					GUILayout.Label(string.Format("Value: {0}", nexReward.GetPrizeValueAsString()));
+					GUILayout.Label(string.Format("Value: {0}", m_nextReward.GetPrizeValueAsString()));
 					break;
 			case MatchPrizeData.PrizeType.XP:
 			case MatchPrizeData.PrizeType.Cash:
 			case MatchPrizeData.PrizeType.Gold:
 			case MatchPrizeData.PrizeType.RaceQuota:
 			case MatchPrizeData.PrizeType.GarageSlots:
-					GUILayout.Label(string.Format("Value: {0}", nexReward.IntValue));
+					GUILayout.Label(string.Format("Value: {0}", m_nextReward.IntValue));
 					break;
 			}
 			GUILayout.Label(string.Format("Total claims: {0}", m_totalGiftsClaimed));

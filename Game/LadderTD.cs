@@ -220,11 +220,9 @@ public class LadderTD
 
 	public string GetLadderBonusMultiplierAsString()
 	{
-		int intMultipler = m_ladderData.BonusPointMultiplier;
 		// The stored value is in hundredths: 150 becomes 1.5, and 125 shows as 1.2 after rounding
 		// to one decimal place.
-		double displayMultipler = intMultipler / 100f;
-		return Math.Round(displayMultipler, 1).ToString();
+		return Math.Round(m_ladderData.BonusPointMultiplier / 100f, 1).ToString();
 	}
 
 	public bool IsLastPrize(int ladderIndex)

@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using _GameEventCode = GameEventCode;
-
 //
 // Singleton Mono gameobject class dealing with the Rewarded Ad feature
 //
@@ -32,10 +30,10 @@ public class RewardedAdManager :  MonoBehaviour
     {
         m_subscriptions.Add(EventRouter.Global.Subscribe(
             OnConfigReceived,
-            _GameEventCode.Network_ReceivedRewardedAdConfig));
+            GameEventCode.Network_ReceivedRewardedAdConfig));
         m_subscriptions.Add(EventRouter.Global.Subscribe(
                 OnRaceFinished,
-                _GameEventCode.Match_Result));
+                GameEventCode.Match_Result));
         m_subscriptions.Add(EventRouter.Global.Subscribe(
                 OnWatchRewardedAdConfirm,
                 UIEventCode.RewardedAd_WatchAd));
@@ -197,14 +195,14 @@ public class RewardedAdManager :  MonoBehaviour
         m_random_seed = Time.time.GetHashCode();
         m_races_since_last_ad_watched = 0;
         m_cached_card_upgrade_payload = null;
-        EventRouter.Global.RouteEvent(_GameEventCode.RewardedAd_FlowCompleted);
+        EventRouter.Global.RouteEvent(GameEventCode.RewardedAd_FlowCompleted);
     }
 
     void ApplyCardUpgrade()
     {
         if (m_cached_card_upgrade_payload != null)
         {
-            Game.Player.PlayerDeck.ReceiveNetworkUpdatedKeptCard(m_cached_card_upgrade_payload, _GameEventCode.PlayerCardUpgrades_CardUpgraded);
+            Game.Player.PlayerDeck.ReceiveNetworkUpdatedKeptCard(m_cached_card_upgrade_payload, GameEventCode.PlayerCardUpgrades_CardUpgraded);
             m_cached_card_upgrade_payload = null;
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using _GameEventCode = GameEventCode;
 
 //
 // Serializable socialProviderData data

@@ -21,7 +21,7 @@ public class TextureCache
             if (m_cache.Count >= TextureCache.kNumTextures)
             {
                 DateTime currDT = DateTime.UtcNow;
-                TimeSpan longestTS = currDT.Subtract(currDT);
+                TimeSpan longestTS = TimeSpan.Zero;
                 string oldestTextureID = string.Empty;
                 foreach (var kvp in m_cache)
                 {

@@ -37,8 +37,7 @@ namespace Soomla.Traceback.Integrations {
 		/// Lists the iOS static library and the Android jar this integration needs.
 		/// </summary>
 		public override string[] GetDependencies() {
-			string[] deps = {"Plugins/iOS/SoomlaTraceback/libUnityAdsTracebackIntegration.a", "Plugins/Android/SoomlaTraceback/libs/UnityAdsTracebackIntegration.jar"};
-			return deps;
+			return new string[] {"Plugins/iOS/SoomlaTraceback/libUnityAdsTracebackIntegration.a", "Plugins/Android/SoomlaTraceback/libs/UnityAdsTracebackIntegration.jar"};
 		}
 		
 		/// <summary>
